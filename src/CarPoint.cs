@@ -68,9 +68,9 @@ public class CarPoint : MonoBehaviour
         if (moneyfloat > 0 && ON == true)
 {
 
+    money.pirice.text = "+ " + Money;
     GameObject moneyObject = (GameObject)Instantiate(money.gameObject);
     moneyObject.transform.SetParent(instante.transform, false);
-    money.pirice.text = "+ " + Money;
 
     LS = PlayerPrefs.GetInt("Money");
     LS += Money;
