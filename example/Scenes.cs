@@ -231,6 +231,7 @@ public static class Scenes
         point.Keyboard = Popup("KeyPopup");
         point.instante = new GameObject("Popups");
         var cameras = Add<Cameras>("Cameras");
+        cameras.CamName = "";
         cameras.cams = new[] { Add<Camera>("CamNorm"), Add<Camera>("CamFront"), Add<Camera>("CamSide"), Add<Camera>("CamBack") };
         cameras.cams[3].transform.position = new Vector3(0, 5, -6);
         cameras.cams[3].gameObject.AddComponent<CamUp>();
