@@ -1,12 +1,12 @@
 // Stand-in for PlayerPrefsX, the PlayerPrefs helper script that Unity projects copy in: bools and
-// colours kept on top of PlayerPrefs. An unset key reads false, or the given default.
+// colours kept on top of PlayerPrefs. An unset key reads false, or the default colour.
 using UnityEngine;
 
 public class PlayerPrefsX
 {
-    public static bool GetBool(string name, bool defaultValue = false)
+    public static bool GetBool(string name)
     {
-        return PlayerPrefs.GetInt(name, defaultValue ? 1 : 0) == 1;
+        return PlayerPrefs.GetInt(name) == 1;
     }
 
     public static void SetBool(string name, bool value)
@@ -14,12 +14,12 @@ public class PlayerPrefsX
         PlayerPrefs.SetInt(name, value ? 1 : 0);
     }
 
-    public static Color GetColor(string key, Color defaultValue = default)
+    public static Color GetColor(string key)
     {
         var parts = PlayerPrefs.GetString(key).Split(';');
         if (parts.Length != 4)
         {
-            return defaultValue;
+            return default;
         }
         return new Color(float.Parse(parts[0]), float.Parse(parts[1]), float.Parse(parts[2]), float.Parse(parts[3]));
     }
