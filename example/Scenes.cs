@@ -10,12 +10,7 @@ public static class Scenes
 {
     static T Add<T>(string name, GameObject parent = null) where T : Component, new()
     {
-        var go = new GameObject(name);
-        if (parent != null)
-        {
-            go.transform.SetParent(parent.transform);
-        }
-        return go.AddComponent<T>();
+        return (parent == null ? new GameObject(name) : Child(name, parent)).AddComponent<T>();
     }
 
     static GameObject Child(string name, GameObject parent, bool active = true)
