@@ -146,12 +146,12 @@ public class CarUserControl : MonoBehaviour
         {
 
 
-            // A toggle that is on is labelled R by ControllCar, and this branch gives v 1.
+            // A toggle that is on is labelled R by ControllCar, and this branch gives v -1.
             if (control.Transsmision.isOn == true)
             {
 
            
-                v = 1;
+                v = -1;
                 m_Car.Move(h, v, v, 0f);
             }
             else
@@ -159,7 +159,7 @@ public class CarUserControl : MonoBehaviour
                 
 
 
-                v = -1;
+                v = 1;
                 m_Car.Move(h, v, v, 0f);
             }
 

@@ -14,7 +14,7 @@ public class CarController : MonoBehaviour
 
     /// <summary>
     /// Turns the front wheels (0 and 1) by steering, drives all four by accel (negative is
-    /// backwards) and takes footbrake as BrakeInput.
+    /// backwards) and takes the backward part of footbrake as BrakeInput.
     /// </summary>
     public void Move(float steering, float accel, float footbrake, float handbrake)
     {
@@ -26,6 +26,6 @@ public class CarController : MonoBehaviour
         {
             m_WheelColliders[i].motorTorque = accel * m_FullTorqueOverAllWheels / 4;
         }
-        BrakeInput = footbrake;
+        BrakeInput = -Mathf.Clamp(footbrake, -1, 0);
     }
 }

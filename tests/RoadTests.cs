@@ -33,11 +33,11 @@ public class RoadTests : SceneTest
         control.GasDonw();
         Engine.Play();
         Assert.Equal("D", Get<Text>("GearText").text);
-        Assert.All(car.WheelCollider, w => Assert.Equal(-625, w.motorTorque));
+        Assert.All(car.WheelCollider, w => Assert.Equal(625, w.motorTorque));
         Get<Toggle>("Gear").isOn = true;
         Engine.Play();
         Assert.Equal("R", Get<Text>("GearText").text);
-        Assert.All(car.WheelCollider, w => Assert.Equal(625, w.motorTorque));
+        Assert.All(car.WheelCollider, w => Assert.Equal(-625, w.motorTorque));
         control.Up();
         Engine.Play();
         Assert.All(car.WheelCollider, w => Assert.Equal(0, w.motorTorque));
@@ -184,8 +184,10 @@ public class RoadTests : SceneTest
         Engine.Play(10);
         Assert.False(hazard.enabled);
         Assert.False(brake.enabled);
-        Get<Toggle>("Gear").isOn = true;
         control.GasDonw();
+        Engine.Play();
+        Assert.False(brake.enabled);
+        Get<Toggle>("Gear").isOn = true;
         Engine.Play();
         Assert.True(brake.enabled);
     }
