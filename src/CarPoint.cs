@@ -19,9 +19,8 @@ public class CarPoint : MonoBehaviour
     public Moneyboard money;
     public Moneyboard Keyboard;
     public GameObject instante;
-    int LS;
-    bool ON;
-    bool KS;
+    bool driftEnded;
+    bool drifting;
 
     // Use this for initialization
  
@@ -52,33 +51,29 @@ public class CarPoint : MonoBehaviour
         // the count.
         if (Keys > 6500)
         {
-            GameObject keyObject = (GameObject)Instantiate(Keyboard.gameObject);
+            GameObject keyObject = Instantiate(Keyboard.gameObject);
             keyObject.transform.SetParent(instante.transform, false);
 
 
             Keys = 0;
 
-            int sar = PlayerPrefs.GetInt("Key");
-            sar += 1;
-            PlayerPrefs.SetInt("Key", sar);
+            PlayerPrefs.SetInt("Key", PlayerPrefs.GetInt("Key") + 1);
         }
 
 
-        // Pays once a drift has ended (ON is set by Old) and something was earned.
-        if (moneyfloat > 0 && ON == true)
+        // Pays once a drift has ended (driftEnded is set by Old) and something was earned.
+        if (moneyfloat > 0 && driftEnded == true)
 {
 
     money.pirice.text = "+ " + Money;
-    GameObject moneyObject = (GameObject)Instantiate(money.gameObject);
+    GameObject moneyObject = Instantiate(money.gameObject);
     moneyObject.transform.SetParent(instante.transform, false);
 
-    LS = PlayerPrefs.GetInt("Money");
-    LS += Money;
-    PlayerPrefs.SetInt("Money", LS);
+    PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") + Money);
 
     moneyfloat = 0;
     Money = 0;
-    ON = false;
+    driftEnded = false;
 }
 
 
@@ -135,32 +130,24 @@ Money = (int)moneyfloat;
 
 if (RightOn == true)
 {
-    moneyfloat += 1 * spd / 8;
-    Keys += 1 * spd;
-    KS = true;
+    moneyfloat += spd / 8;
+    Keys += spd;
+    drifting = true;
 
-}
-else
-{
-    moneyfloat = moneyfloat;
 }
 
 
 if (LeftOn == true)
 {
-    moneyfloat += 1 * spd / 8;
+    moneyfloat += spd / 8;
 
-    KS = true;
-        Keys += 1 *spd;
-}
-else
-{
-    moneyfloat = moneyfloat;
+    drifting = true;
+        Keys += spd;
 }
 
 
-// KS marks a drift in progress. When both sides stop, Old flags the payout for the next frame.
-if (KS == true)
+// drifting marks a drift in progress. When both sides stop, Old flags the payout for the next frame.
+if (drifting == true)
 {
     if (RightOn == false)
     {
@@ -187,8 +174,8 @@ moneyfloat = Mathf.Clamp(moneyfloat, 0, 500);
 
 
 public void Old()
-{ ON = true;
-    KS = false;
+{ driftEnded = true;
+    drifting = false;
     
 
 }

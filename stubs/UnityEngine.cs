@@ -22,9 +22,9 @@ namespace UnityEngine
         /// Copies a GameObject with its components; a field that pointed at the original or one of
         /// its components points at the copy's.
         /// </summary>
-        public static Object Instantiate(Object original)
+        public static T Instantiate<T>(T original) where T : Object
         {
-            var source = (GameObject)original;
+            var source = original as GameObject;
             var copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
             copy.transform.localEulerAngles = source.transform.localEulerAngles;
             copy.transform.position = source.transform.position;
@@ -53,7 +53,7 @@ namespace UnityEngine
                     }
                 }
             }
-            return copy;
+            return copy as T;
         }
 
         public static void DontDestroyOnLoad(Object target)
