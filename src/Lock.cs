@@ -13,21 +13,20 @@ public class Lock : MonoBehaviour
     public int Key;
     public  string SaveName;
     int Rl;
-    const string lkks = "qwertyuiopasdfghjsklzxcvbnm0123456789";
+    const string SaveNameChars = "qwertyuiopasdfghjsklzxcvbnm0123456789";
 
     [Header("Panel")]
     public LockPanel Lockpnl;
     public Toggle OnClick;
-    float Randl;
 
-    Button Clicks;
+    Button button;
     // Use this for initialization
     void Start()
     {
 
-        Clicks = GetComponent<Button>();
+        button = GetComponent<Button>();
 
-        Clicks.onClick.AddListener(OnClicks);
+        button.onClick.AddListener(OnClicks);
         Saled = PlayerPrefsX.GetBool(SaveName);
 
         if (Saled == false)
@@ -85,8 +84,8 @@ public class Lock : MonoBehaviour
     }
 
     /// <summary>
-    /// Called by EditMod. Appends 10 random characters from lkks to SaveName, so each call makes
-    /// the key longer.
+    /// Called by EditMod. Appends 10 random characters from SaveNameChars to SaveName, so each call
+    /// makes the key longer.
     /// </summary>
     public void Lok()
     {
@@ -97,7 +96,7 @@ public class Lock : MonoBehaviour
 
         for (int i = 0; i < 10; i++)
         {
-            SaveName += lkks[Random.Range(0, lkks.Length)];
+            SaveName += SaveNameChars[Random.Range(0, SaveNameChars.Length)];
         }
     }
 

@@ -17,7 +17,7 @@ public class LockMenu : MonoBehaviour
     public Toggle Car;
     public LockPanelMenu panel;
 
-    Button thibuttl;
+    Button button;
 
     MainMenu menu;
     // Use this for initialization
@@ -28,8 +28,8 @@ public class LockMenu : MonoBehaviour
         // Needs a scene object named Canvas that carries MainMenu.
         menu = GameObject.Find("Canvas").GetComponent<MainMenu>();
         
-        thibuttl = GetComponent<Button>();
-        thibuttl.onClick.AddListener(Click);
+        button = GetComponent<Button>();
+        button.onClick.AddListener(Click);
         Saled = PlayerPrefsX.GetBool(SaveName);
 
 
