@@ -32,7 +32,7 @@ public class Cameras : MonoBehaviour {
 	/// <summary>
 	/// Unknown names turn every camera off; cams needs at least four entries.
 	/// </summary>
-	public void Ls(string ll){
-		CamName = ll;
+	public void Ls(string camName){
+		CamName = camName;
 	}
 }

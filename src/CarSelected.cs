@@ -9,7 +9,6 @@ public class CarSelected : MonoBehaviour
 
    public  GameObject[] Car;
     public  int num;
-    int ss;
 
     // Use this for initialization
     void Start()
@@ -73,7 +72,6 @@ public class CarSelected : MonoBehaviour
 
         }
 
-        ss = Car.Length - 1;
 
 
 
@@ -83,10 +81,10 @@ public class CarSelected : MonoBehaviour
     /// <summary>
     /// Called from the UI with a car index.
     /// </summary>
-    public  void Number(int ms)
+    public  void Number(int index)
     {
 
-        num = ms;
+        num = index;
 
 
 

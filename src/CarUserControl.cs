@@ -15,7 +15,7 @@ public class CarUserControl : MonoBehaviour
     public SettingScane settings;
     float h;
     float v;
-    WheelFrictionCurve myFWheel;
+    WheelFrictionCurve rearFriction;
 
 
 
@@ -179,10 +179,10 @@ public class CarUserControl : MonoBehaviour
 
         // All curve fields are reset every frame because only extremumSlip differs between the
         // branches.
-        myFWheel.extremumValue = 1;
-        myFWheel.asymptoteSlip = 0.5f;
-        myFWheel.asymptoteValue = 0.75f;
-        myFWheel.stiffness = 1;
+        rearFriction.extremumValue = 1;
+        rearFriction.asymptoteSlip = 0.5f;
+        rearFriction.asymptoteValue = 0.75f;
+        rearFriction.stiffness = 1;
 
 
         if(control.HV== -1)
@@ -211,10 +211,10 @@ public class CarUserControl : MonoBehaviour
 
 
 
-            myFWheel.extremumSlip = 3f;
+            rearFriction.extremumSlip = 3f;
 
-            m_Car.m_WheelColliders[2].sidewaysFriction = myFWheel;
-            m_Car.m_WheelColliders[3].sidewaysFriction = myFWheel;
+            m_Car.m_WheelColliders[2].sidewaysFriction = rearFriction;
+            m_Car.m_WheelColliders[3].sidewaysFriction = rearFriction;
 
 
 
@@ -228,10 +228,10 @@ public class CarUserControl : MonoBehaviour
 
 
 
-            myFWheel.extremumSlip = 0.2f;
+            rearFriction.extremumSlip = 0.2f;
 
-            m_Car.m_WheelColliders[2].sidewaysFriction = myFWheel;
-            m_Car.m_WheelColliders[3].sidewaysFriction = myFWheel;
+            m_Car.m_WheelColliders[2].sidewaysFriction = rearFriction;
+            m_Car.m_WheelColliders[3].sidewaysFriction = rearFriction;
         }
 
 

@@ -3,7 +3,7 @@ using UnityEngine;
 public class DangerLight : MonoBehaviour {
 
     private MeshRenderer lights;
-    float sp;
+    float timer;
     // Use this for initialization
     void Start () {
 
@@ -13,16 +13,16 @@ public class DangerLight : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        // sp runs from 0 to 1 each second, so the mesh shows for the first half and hides for the
+        // timer runs from 0 to 1 each second, so the mesh shows for the first half and hides for the
         // second: a 1 Hz blink.
-        sp += 1 * Time.deltaTime;
-        if(sp>1)
+        timer += Time.deltaTime;
+        if(timer>1)
         {
-            sp = 0;
+            timer = 0;
         }
 
 
-        if(sp>=0.5f)
+        if(timer>=0.5f)
         {
             lights.enabled = false;
         }

@@ -10,7 +10,7 @@ public class Lang : MonoBehaviour {
     public string AZ;
     public string RU;
     public string EN;
-    private Text Yaz;
+    private Text label;
 
     bool b_AZ;
     bool b_RU;
@@ -18,7 +18,7 @@ public class Lang : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
-        Yaz = GetComponent<Text>();
+        label = GetComponent<Text>();
 
         b_AZ = PlayerPrefsX.GetBool("AZLang");
 
@@ -31,18 +31,18 @@ public class Lang : MonoBehaviour {
 
         if (b_AZ == true)
             {
-            Yaz.text = AZ;
+            label.text = AZ;
         }
 
         if (b_RU == true)
         {
-            Yaz.text = RU;
+            label.text = RU;
         }
 
 
         if (b_EN == true)
         {
-            Yaz.text = EN;
+            label.text = EN;
         }
 
     }
@@ -60,18 +60,18 @@ public class Lang : MonoBehaviour {
 
         if (b_AZ == true)
         {
-            Yaz.text = AZ;
+            label.text = AZ;
         }
 
         if (b_RU == true)
         {
-            Yaz.text = RU;
+            label.text = RU;
         }
 
 
         if (b_EN == true)
         {
-            Yaz.text = EN;
+            label.text = EN;
         }
     }
 }
